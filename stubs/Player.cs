@@ -12,7 +12,7 @@ namespace UnityEngine
 {
     public static class Player
     {
-        public class Invoke
+        internal class Invoke
         {
             public MonoBehaviour script;
             public MethodInfo method;
@@ -34,7 +34,7 @@ namespace UnityEngine
         public static List<MonoBehaviour> scripts = new List<MonoBehaviour>();
         public static Dictionary<(Type, string), Object> objects = new Dictionary<(Type, string), Object>();
         public static List<string> printed = new List<string>();
-        public static long now; // player time, in milliseconds
+        internal static long now; // player time, in milliseconds
         internal static string pending; // the scene to load once the current call returns
         internal static List<Invoke> invokes = new List<Invoke>();
         static List<Routine> routines = new List<Routine>();
@@ -46,7 +46,7 @@ namespace UnityEngine
             Console.WriteLine(line);
         }
 
-        public static long Milliseconds(float seconds)
+        internal static long Milliseconds(float seconds)
         {
             return (long)Math.Round(seconds * 1000.0);
         }

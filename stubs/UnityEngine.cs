@@ -29,7 +29,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        public bool activeSelf = true;
+        public bool activeSelf { get; private set; } = true;
 
         public void SetActive(bool value)
         {
@@ -138,7 +138,7 @@ namespace UnityEngine
 
     public class WaitForSeconds
     {
-        public readonly float seconds;
+        internal readonly float seconds;
 
         public WaitForSeconds(float seconds)
         {

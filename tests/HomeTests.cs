@@ -114,17 +114,17 @@ public class HomeTests : PlayerTest
     }
 
     [Fact]
-    public void AfterADayEveryConversationIsInTheInbox()
+    public void AfterADayEveryConversationIsInTheInboxAndTheSevenPanelsAreFilled()
     {
         FirstStart("Mina", "Jimin");
         SerializeData data = Script<SerializeData>();
-        data.conversations.Clear();
         data.appInstallTime = DateTime.Now.AddDays(-1);
         data.Save();
 
         Player.Load("Home");
-        Assert.Equal(6, Saved().conversations.Count);
-        Assert.Equal("Messages (6)", Script<MessageManager>().numberOfMessages.text);
+        Assert.Equal(8, Saved().conversations.Count);
+        Assert.Equal("Messages (8)", Script<MessageManager>().numberOfMessages.text);
+        Assert.Equal("Hoseok (1)", Script<MessageManager>().panelSevenMember.text);
     }
 
     [Fact]

@@ -406,7 +406,7 @@ public class MessageManager : MonoBehaviour
     biasName = serializeData.bias;
     int ndx = 0;
 
-    foreach(var convo in serializeData.conversations){ //serializeData.conversations
+    foreach(var convo in serializeData.conversations.Take(panelValues.Count)){ //serializeData.conversations, as many as there are panels
       var panelValue = panelValues.Values.ElementAt(ndx);
       panelValue.Add(convo);
       string firstMEssage = convo[0][0];
