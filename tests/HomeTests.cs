@@ -41,6 +41,12 @@ public class HomeTests : PlayerTest
         Assert.Equal("Jimin", saved.bias);
         Assert.Equal(2, saved.conversations.Count);
         Assert.Equal(6, saved.convos.Count);
+
+        Script<SerializeData>().messageTimes[0] = DateTime.Now; // its time comes while Home is still open
+        Player.Wait(60);
+        Assert.True(inbox.panelThree.activeSelf);
+        Assert.Equal("Jungkook (1)", inbox.panelThreeMember.text);
+        Assert.Equal("Messages (3)", inbox.numberOfMessages.text);
     }
 
     [Fact]
@@ -80,6 +86,7 @@ public class HomeTests : PlayerTest
         Assert.False(home.darkMsg.activeSelf);
         Assert.True(inbox.panelTwo.activeSelf);
         Assert.Equal("Yoongi ♥ (1)", inbox.panelOneMember.text);
+        Assert.Equal("i think yoongi likes you lol", inbox.panelTwoDemo.text); // 28 characters: nothing cut
         Assert.Equal("Messages (2)", inbox.numberOfMessages.text);
     }
 

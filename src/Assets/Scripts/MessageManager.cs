@@ -432,7 +432,7 @@ public class MessageManager : MonoBehaviour
       Text demoText = (Text)Convert.ChangeType(panelValue[2], typeof(Text));
       demoMessage = demoMessage.Replace("secretMessage", playerName.ToLower());
       demoMessage = demoMessage.Replace("foobar", biasName.ToLower());
-      if(demoMessage.Length >= 28)
+      if(demoMessage.Length > 28)
       {
         demoMessage = demoMessage.Substring(0,28) + "...";
       }
@@ -494,6 +494,7 @@ public class MessageManager : MonoBehaviour
     serializeData.introMessagesShown = true;
     serializeData.Save();
     StartCoroutine(WaitMessage(1));
+    InvokeRepeating("CheckForMessages", 0.0f, 60.0f);
   }
 
 
