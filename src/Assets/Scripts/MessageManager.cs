@@ -415,11 +415,11 @@ public class MessageManager : MonoBehaviour
 
 
       //set Sprite
-      Image panelPhoto = (Image)Convert.ChangeType(panelValue[0], typeof(Image));
+      Image panelPhoto = (Image)panelValue[0];
       panelPhoto.sprite = Resources.Load<Sprite>(memberName+"Circle");
 
       //set Member Text
-      Text nameOfMember = (Text)Convert.ChangeType(panelValue[1], typeof(Text));
+      Text nameOfMember = (Text)panelValue[1];
       int messageCount = convo[0].Count;
       if(memberName == biasName)
       {
@@ -429,7 +429,7 @@ public class MessageManager : MonoBehaviour
 
       //set Demo Text
       string demoMessage = convo[0][convo[0].Count - 1];
-      Text demoText = (Text)Convert.ChangeType(panelValue[2], typeof(Text));
+      Text demoText = (Text)panelValue[2];
       demoMessage = demoMessage.Replace("secretMessage", playerName.ToLower());
       demoMessage = demoMessage.Replace("foobar", biasName.ToLower());
       if(demoMessage.Length > 28)
@@ -520,11 +520,11 @@ public class MessageManager : MonoBehaviour
     GameObject currentPanel = GameObject.Find(selectedPanel.name);
     List<object> viewValue = panelValues[currentPanel];
 
-    List<List<string>> convo = (List<List<string>>)Convert.ChangeType(viewValue[3], typeof(List<List<string>>));
+    List<List<string>> convo = (List<List<string>>)viewValue[3];
     serializeData.conversations.Remove(convo);
     currentConvo = convo;
 
-    string member = (string)Convert.ChangeType(viewValue[4], typeof(string));
+    string member = (string)viewValue[4];
     currentMember = member;
 
     viewValue.Remove(viewValue[3]);
