@@ -44,7 +44,7 @@ public class MessageManager : MonoBehaviour
     public static string userName = "secretMessage";
     public static string bias = "foobar";
 
-    int k = 0; //variable for counting for Messages text
+    int messagesShown = 0; //variable for counting for Messages text
 
     //hoseok conversation
     static List<string> hoseokListOne = new List<string>() {"hey watcha doin?"};
@@ -218,7 +218,7 @@ public class MessageManager : MonoBehaviour
 
     public Text timePeriodEnded;
 
-    int y = 0;
+    int nextPanel = 0;
 
     public Dictionary<GameObject,List<object>> panelValues = new Dictionary<GameObject, List<object>>(); //keys: panels, values: photo, member, message
 
@@ -409,8 +409,8 @@ public class MessageManager : MonoBehaviour
     foreach(var convo in serializeData.conversations.Take(panelValues.Count)){ //serializeData.conversations, as many as there are panels
       var panelValue = panelValues.Values.ElementAt(ndx);
       panelValue.Add(convo);
-      string firstMEssage = convo[0][0];
-      string memberName = FindMember(firstMEssage);
+      string firstMessage = convo[0][0];
+      string memberName = FindMember(firstMessage);
       panelValue.Add(memberName); //panelvalue = photo, member, demo, convo, member name
 
 
@@ -501,15 +501,15 @@ public class MessageManager : MonoBehaviour
 
   IEnumerator WaitMessage(int wait) {
     List<GameObject> panels = new List<GameObject>(){panelOne, panelTwo, panelThree, panelFour, panelFive, panelSix, panelSeven};
-    if(y != serializeData.conversations.Count) {
-      GameObject currentPanel = panels[y];
-      y++;
-      k++;
+    if(nextPanel != serializeData.conversations.Count) {
+      GameObject currentPanel = panels[nextPanel];
+      nextPanel++;
+      messagesShown++;
       yield return new WaitForSeconds(wait);
       newMSG.Play();
       Handheld.Vibrate();
       currentPanel.SetActive(true);
-      numberOfMessages.text = "Messages (" + k + ")";
+      numberOfMessages.text = "Messages (" + messagesShown + ")";
       StartCoroutine(WaitMessage(3));
     }
   }
