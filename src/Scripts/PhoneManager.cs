@@ -19,7 +19,6 @@ public class PhoneManager : MonoBehaviour {
 	private bool playRingtone = false;
 	private bool updated = false;
 	IEnumerator AnswerPhone(){
-		AudioClip personJoined = Resources.Load<AudioClip>("calling");
 		dialing.Play ();
 
 		yield return new WaitForSeconds (5.5f);
@@ -71,12 +70,12 @@ public class PhoneManager : MonoBehaviour {
 	void PlayRingtone(){
 		// In case ringtone hasn't been set by user yet
 		if (serializeData.ringtone == string.Empty) {
-			AudioClip personJoined = Resources.Load<AudioClip>("Best of Me");
-			ringtone.PlayOneShot (personJoined); // play ringtone
+			AudioClip ringtoneClip = Resources.Load<AudioClip>("Best of Me");
+			ringtone.PlayOneShot (ringtoneClip); // play ringtone
 		}
 		else {
-			AudioClip personJoined = Resources.Load<AudioClip>(serializeData.ringtone);
-			ringtone.PlayOneShot (personJoined); // play ringtone
+			AudioClip ringtoneClip = Resources.Load<AudioClip>(serializeData.ringtone);
+			ringtone.PlayOneShot (ringtoneClip); // play ringtone
 		}
 
 		if(!updated){
